@@ -52,6 +52,7 @@ public class UtilityTools : MonoBehaviour {
     }
 
     private void Start() {
+        SmartIAP.Instance().onPurchaseSucceeded.AddListener(OnPurchaseZombieTags);
     }
     
     #endregion
