@@ -57,10 +57,12 @@ public class GameTests
         Scene.Trees(0);
         Engine.RunFrame();
         int trees = 0;
-        for (int i = 0; i < 6; trees += points.GetChild(i++).childCount)
+        for (int i = 0; i < 6; i++)
         {
-            Assert.InRange(points.GetChild(i).childCount, 0, 1);
-            if (points.GetChild(i).childCount == 1) Assert.Contains(points.GetChild(i).GetChild(0).gameObject.name, new[] { "Pine(Clone)", "Oak(Clone)" });
+            Transform point = points.GetChild(i);
+            Assert.InRange(point.childCount, 0, 1);
+            if (point.childCount == 1) Assert.Contains(point.GetChild(0).gameObject.name, new[] { "Pine(Clone)", "Oak(Clone)" });
+            trees += point.childCount;
         }
         Assert.InRange(trees, 0, 5);
     }
