@@ -12,11 +12,11 @@ public class PressPlay : MonoBehaviour
 
     private CanvasGroup buttonCanvasGroup;
 
-    private Button playButtton;
+    private Button playButton;
     
     private void Awake()
     {
-        playButtton = GetComponent<Button>();
+        playButton = GetComponent<Button>();
         buttonCanvasGroup = GetComponent<CanvasGroup>();
     }
 
