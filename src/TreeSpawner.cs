@@ -9,17 +9,17 @@ public class TreeSpawner : MonoBehaviour
     List<int> randomNumbers = new List<int>();
     private bool hasMatched;
     private int n;
-    private int noOfEnemies;
+    private int noOfTrees;
 
     private void Start()
     {
         for(int i=0; i<spawnPoint.childCount; i++){
             spawnPoints.Add(spawnPoint.GetChild(i));
         }
-        noOfEnemies = GenerateRandomNumber();
+        noOfTrees = GenerateRandomNumber();
 
         //Generate a random number that does not overlap
-        for (int i = 0; i < noOfEnemies; i++){
+        for (int i = 0; i < noOfTrees; i++){
             if (randomNumbers != null){ 
                 do{
                     hasMatched = false;
