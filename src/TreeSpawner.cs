@@ -42,7 +42,7 @@ public class TreeSpawner : MonoBehaviour
         }
 
         for (int j = 0; j < randomNumbers.Count; j++){
-            GameObject newTree = Instantiate(trees[Random.Range(0, trees.Count)], spawnPoints[randomNumbers[j]]);
+            Instantiate(trees[Random.Range(0, trees.Count)], spawnPoints[randomNumbers[j]]);
         }
     }    
     private int GenerateRandomNumber(){
